@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Telviro.Common.Base.Utils;
 using Telviro.Common.Layers.UserInterfaceLogic.BaseForm;
+using Telviro.Interfaces.Common.Base.ExceptionInformation.Filter;
 using Telviro.Interfaces.Common.Base.Utils;
 using Telviro.Interfaces.Common.Components.Messages;
 using Telviro.Interfaces.Common.Layers.DataLayer.Base;

@@ -8,17 +8,14 @@ using Telviro.Common.Base.Utils;
 using Telviro.Common.Base.CoreUtils;
 
 using Telviro.Common.Base.ExceptionInformation.Filter;
-using Telviro.Common.Base.ExceptionInformation.Filter.UserInterface;
 using Telviro.Common.Layers.UserInterfaceLogic.BaseForm;
 using Telviro.Common.Layers.UserInterface.BaseForm;
 
 using Telviro.Interfaces.Common.Layers.UserInterfaceLogic.BaseForm;
 using Telviro.Interfaces.Common.Layers.UserInterface.BaseForm;
-using Telviro.Common.Layers.UserInterfaceLogic.BaseForm.Extensions;
 using Telviro.Interfaces.Common.Components.Messages;
 using Telviro.Interfaces.Common.Base.Utils;
 using Telviro.Interfaces.Common.Base.ExceptionInformation.Filter;
-using Telviro.Common.Components.Messages;
 using Telviro.Common.Components.WinFormsCore;
 using Telviro.Common.CommonControls.Base;
 
@@ -513,7 +510,7 @@ namespace Telviro.Common.Layers.UserInterface.BaseForm
 		/// <returns></returns>
 		public virtual DialogResult ShowDialogEx( Form i_oForm )
 		{
-			return ShowDialog( i_oForm );
+			return AfterShow( ShowDialog( i_oForm ) );
 		}
 
 		/// <summary>
