@@ -9,13 +9,13 @@ namespace Telviro.Common.Layers.UserInterface.BaseForm
 	/// <summary>
 	/// Class CParentFormContext is parameter for constructor method of child form and
 	/// it contains all required data from a parant form. It has to be customized in
-	/// every form - customized in CUF_* class. WARNING: WARNING: this
+	/// every form - customized in CUIF_* class. WARNING: WARNING: this
 	/// object is used to create a child form. Every form has to have the object
 	/// customized!
-	/// <br/><br/>It contains tree part. CForm_BaseForm part contains all required
+	/// <br/><br/>It contains tree part. CParentFormContextBase part contains all required
 	/// things to use in a logical layer UserInterfaceLogic.BaseForm.
 	/// CParentFormContext part is a required glue between userInterface.BaseForm and
-	/// userInterfaceLogic.BaseForm layers. CUF_* part is additional things
+	/// userInterfaceLogic.BaseForm layers. CUIF_* part is additional things
 	/// required for userInterface.BaseForm layer (use of forms references in a child
 	/// forms).
 	/// </summary>

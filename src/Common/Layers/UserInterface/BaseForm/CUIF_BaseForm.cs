@@ -81,7 +81,7 @@ namespace Telviro.Common.Layers.UserInterface.BaseForm
 		}
 
 		/// <summary>
-		/// Property to get the task UI Id. Properties p_oModuleCode and p_nUIId
+		/// Property to get the task UI Id. Properties p_sModuleCode and p_nUIId
 		/// together represent the unique task identificator.
 		/// </summary>
 		public int p_nUIId

@@ -423,18 +423,18 @@ namespace Telviro.Common.Layers.UserInterface.BaseForm
 		}
 
 		/// <summary>
-		/// Zwalnia silnik logiki okna, jeśli jest spełniony warunek i_bBDisposing.
+		/// Zwalnia silnik logiki okna, jeśli jest spełniony warunek i_bDisposing.
 		/// </summary>
-		/// <param name="i_bBDisposing"></param>
-		protected override void Dispose( bool i_bBDisposing )
+		/// <param name="i_bDisposing"></param>
+		protected override void Dispose( bool i_bDisposing )
 		{
-			if ( i_bBDisposing )
+			if ( i_bDisposing )
 			{
 				if ( null != m_oEngine )
 					m_oEngine.Dispose();
 			}
 
-			base.Dispose( i_bBDisposing );
+			base.Dispose( i_bDisposing );
 		}
 
 		/// <summary>

@@ -109,7 +109,7 @@ public partial class CUI_Base :
       int nStep = System.Windows.Forms.SystemInformation.CaptionHeight + 5;
 
       for (;;) {
-         bool bIsNewPositionEmpty = false;
+         bool bIsPositionTaken = false;
 
          System.Windows.Forms.Form [] aoChildForms =
             i_oFormUIG.ParentForm.MdiChildren;
@@ -117,12 +117,12 @@ public partial class CUI_Base :
          for (int i = 0; i < aoChildForms.Length; i++) {
             System.Windows.Forms.Form oForm = aoChildForms [i];
             if (oForm.Location.X == nPosX && oForm.Location.Y == nPosY) {
-               bIsNewPositionEmpty = true;
+               bIsPositionTaken = true;
                break;
             }
          } // foreach
 
-         if (bIsNewPositionEmpty) {
+         if (bIsPositionTaken) {
             nPosX += nStep;
             nPosY += nStep;
          } else {
