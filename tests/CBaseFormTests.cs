@@ -14,7 +14,7 @@ using Xunit;
 namespace Telviro.Tests
 {
 	/// <summary>
-	/// One test a job of the library, with the branches that the jobs rest on
+	/// What the library does for a program that builds its forms on it, with the branches it rests on
 	/// </summary>
 	public class CBaseFormTests : IDisposable
 	{

@@ -882,8 +882,7 @@ namespace Telviro.Common.Layers.UserInterface.BaseForm
 		{
 			BeforeConfiguration();
 			m_oEngine.BeforeConfiguration( m_oEngineInterface );
-			IMessage oMessage = BeforeConfiguration_AdditionalMessageCheck();
-			return oMessage;
+			return BeforeConfiguration_AdditionalMessageCheck();
 		}
 
 
